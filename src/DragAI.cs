@@ -58,7 +58,7 @@ public class DragAI : MonoBehaviour
     public void Start()
     {
         // Random.Range with ints excludes the upper bound: bkcolor2int 0..3, extraint 0..2,
-        // eksatmisiint 0..3, zantaint 0..4, diskoplakaint 0..3, lastixaint 0..2, clothesint 0..3.
+        // eksatmisiint 0..3, zantaint 0..4, diskoplakaint 0..3, lastixaint 0..1, clothesint 0..4.
         bkcolor2int = Random.Range(0, 4);
         // These assignments change shared material assets, so every renderer using these materials
         // takes the new look.
@@ -67,18 +67,15 @@ public class DragAI : MonoBehaviour
         eksatmisiint = Random.Range(0, 4);
         zantaint = Random.Range(0, 5);
         diskoplakaint = Random.Range(0, 4);
-        lastixaint = Random.Range(0, 3);
-        clothesint = Random.Range(0, 4);
+        lastixaint = Random.Range(0, 2);
+        clothesint = Random.Range(0, 5);
 
-        // clothesint is drawn from 0..3, so the clothe5 branch is never reached.
         if (clothesint == 0) { clothemat.mainTexture = clothe1; }
         else if (clothesint == 1) { clothemat.mainTexture = clothe2; }
         else if (clothesint == 2) { clothemat.mainTexture = clothe3; }
         else if (clothesint == 3) { clothemat.mainTexture = clothe4; }
         else if (clothesint == 4) { clothemat.mainTexture = clothe5; }
 
-        // lastixaint can also be 2, in which case neither tyre pair is switched and the objects
-        // keep their scene state.
         if (lastixaint == 0)
         {
             lastixa1.SetActive(true);

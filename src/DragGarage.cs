@@ -925,6 +925,7 @@ public class DragGarage : MonoBehaviour
   // sets bikecolor2carbonint back to 1.
   bikecolor2.color = new Color32((byte)colorsliderr,(byte)colorsliderg,(byte)colorsliderb,255);
   bikecolor2.mainTexture = null;
+  bikecolor2carbonint = 0;
  }
  //
  // inner rims pos
@@ -3295,7 +3296,7 @@ public class DragGarage : MonoBehaviour
     bikechanges();
     }
     }
-    if(GUI.Button(new Rect(360, itemsy, 120, 120), "psalidia1"))
+    if(GUI.Button(new Rect(360, itemsy, 120, 120), "psalidia2"))
     {
     if(extraint == 1 || extraint == 3)
     {

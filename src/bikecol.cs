@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class bikecol : MonoBehaviour {
+	
+	public static int mainint;
+	
+}
