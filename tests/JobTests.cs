@@ -86,7 +86,9 @@ public class JobTests
         Play.Run("scroll 880", "frame", "click 380 380", "frame", "click 140 380", "frame");
         Assert.Equal(10, g.scrollmenu);
         Assert.Same(g.handletexture4, g.handlemat.mainTexture);
-        Play.Run("scroll 0", "frame", "click 60 380", "frame", "scroll 880", "frame", "click 740 380", "frame", "scroll 1200", "frame", "click 180 380", "frame 2");
+        Play.Run("scroll 0", "frame", "click 60 380", "frame", "click 780 380", "frame", "scroll 280", "frame", "click 740 380", "frame", "scroll 520", "frame", "click 740 380", "frame");
+        Assert.Same(g.rimringt2, g.zantaout.mainTexture);
+        Play.Run("scroll 0", "frame", "click 60 380", "frame", "click 60 380", "frame", "scroll 880", "frame", "click 740 380", "frame", "scroll 1200", "frame", "click 180 380", "frame 2");
         Assert.Equal(2, g.colortype);
         Assert.Equal(1000, g.money);
     }
