@@ -324,9 +324,9 @@ namespace UnityEngine
     public static class Input
     {
         static HashSet<KeyCode> pendingDown = new HashSet<KeyCode>(), pendingUp = new HashSet<KeyCode>();
-        static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>(), held = new HashSet<KeyCode>();
+        static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 
-        internal static void Reset() { pendingDown.Clear(); pendingUp.Clear(); down.Clear(); up.Clear(); held.Clear(); }
+        internal static void Reset() { pendingDown.Clear(); pendingUp.Clear(); down.Clear(); up.Clear(); }
         internal static void Press(KeyCode key) { pendingDown.Add(key); }
         internal static void Release(KeyCode key) { pendingUp.Add(key); }
 
@@ -336,13 +336,10 @@ namespace UnityEngine
             up = pendingUp;
             pendingDown = new HashSet<KeyCode>();
             pendingUp = new HashSet<KeyCode>();
-            held.UnionWith(down);
-            held.ExceptWith(up);
         }
 
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-        public static bool GetKey(KeyCode key) { return held.Contains(key); }
     }
 
     public static class Debug

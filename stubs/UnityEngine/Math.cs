@@ -197,7 +197,6 @@ namespace UnityEngine
         static System.Random rng = new System.Random();
         /// <summary>The int form excludes max.</summary>
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
-        public static float Range(float min, float max) { return min + (max - min) * value; }
         public static float value { get { return rng.Next(0, (1 << 24) + 1) / (float)(1 << 24); } }
     }
 
