@@ -225,6 +225,7 @@ public class JobTests
         Assert.Equal(0, trophies.animatepos);
         Assert.Contains("label 370,14,100,40 First MOD!", Play.Gui);
         Play.Run("load 1", "frame 2");
+        Assert.Equal(1, Play.Log.ToString().Split("sound achievements: acA").Length - 1);
         Assert.Same(trophies, Play.Find<achievements>());
         Assert.Single(Object.FindObjectsOfType(typeof(achievements)));
     }

@@ -109,6 +109,7 @@ namespace UnityEngine
         {
             if (pendingLevel >= 0) Load();
             foreach (MonoBehaviour b in Behaviours()) if (!b.awoken) Awake(b);
+            DestroyQueued();
             foreach (MonoBehaviour b in Behaviours()) if (!b.started && b.enabled) Start(b);
             Physics();
             Input.Advance();
