@@ -184,9 +184,9 @@ public class DragAI : MonoBehaviour
         // on z.
         speed = GetComponent<Rigidbody>().velocity.z * 2;
         bool move = true;
-        Quaternion wheelRotation = wheel.transform.rotation;
+        Vector3 wheelRotation = wheel.transform.eulerAngles;
         wheelRotation.x = Vector3.up.x;
-        wheel.transform.rotation = wheelRotation;
+        wheel.transform.eulerAngles = wheelRotation;
 
         // go latches true once the countdown has started the race and is never cleared here.
         if (Drag.Go == move) { go = true; }

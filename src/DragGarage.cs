@@ -3033,6 +3033,7 @@ public class DragGarage : MonoBehaviour
       walkingy = - 0.49f;
       walkingz = - 0.72f;
     lightsint = 7;
+    itemcost = 100;
     customcoloreditor = true;
     customcolorid = 2;
     bikechanges();
@@ -3107,6 +3108,7 @@ public class DragGarage : MonoBehaviour
       walkingy = - 0.49f;
       walkingz = - 1.61f;
     backlightsint = 7;
+    itemcost = 100;
     customcoloreditor = true;
     customcolorid = 3;
     bikechanges();
@@ -3392,6 +3394,7 @@ public class DragGarage : MonoBehaviour
       walkingy = - 1.73f;
       walkingz = - 4.98f;
       customcolorid = 6;
+      itemcost = 100;
       customcoloreditor = true;
      }
      if(GUI.Button(new Rect(1080, itemsy, 120, 120), scrollmenutype_gloss))
@@ -3415,6 +3418,7 @@ public class DragGarage : MonoBehaviour
       }
       // 50 50 50 = graphite: stock
       customcolorid = 7;
+      itemcost = 100;
       customcoloreditor = true;
      }
      if(GUI.Button(new Rect(1320, itemsy, 120, 120), scrollmenutype_mate))
@@ -3460,6 +3464,7 @@ public class DragGarage : MonoBehaviour
       walkingy = - 1.18f;
       walkingz = - 4.48f;
       customcolorid = 8;
+      itemcost = 100;
       customcoloreditor = true;
      }
      if(GUI.Button(new Rect(2040, itemsy, 120, 120), scrollmenucolor_silver))
@@ -3497,6 +3502,7 @@ public class DragGarage : MonoBehaviour
       walkingy = - 1.2f;
       walkingz = - 6.52f;
       customcolorid = 9;
+      itemcost = 100;
       customcoloreditor = true;
      }
     } // end of colors menu

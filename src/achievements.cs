@@ -195,8 +195,10 @@ public class achievements : MonoBehaviour {
 		GUI.Label(new Rect(370, 14, 100, 40), achivementline1, gstyle);
 		GUI.Label(new Rect(370, 50, 100, 40), achivementline2, gstyle2);
 		
-		// The timer eases toward 0 by deltaTime/10 per frame. It hides the pop-up once it rounds
-		// to 0, meaning below 0.5, which takes roughly 2.5 minutes at 60 fps.
+		// The timer eases toward 0 by deltaTime/10 per frame, on the repaint only, as OnGUI runs for
+		// several events a frame. It hides the pop-up once it rounds to 0, meaning below 0.5, which
+		// takes roughly 2.5 minutes at 60 fps.
+		if (Event.current.type == EventType.Repaint)
 		Timer= Mathf.Lerp(Timer, 0, Time.deltaTime / 10);
 		
 		float timer = Mathf.Round(Timer);

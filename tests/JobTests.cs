@@ -109,6 +109,14 @@ public class JobTests
         Assert.Equal(900, g.money);
         Assert.Equal(red, g.zantainmat.color);
         Assert.False(g.customcoloreditor);
+        Play.Start(1);
+        g = Garage;
+        Play.Run("click 60 380", "frame", "click 300 380", "frame 2", "click 250 316", "frame 2", "click 60 380", "frame");
+        Play.Run("scroll 880", "frame", "click 740 380", "frame", "scroll 280", "frame", "click 740 380", "frame 2");
+        Assert.Equal(6, g.customcolorid);
+        Assert.Contains("Paint Cost:100$", Play.Gui);
+        Play.Run("click 615 210", "frame");
+        Assert.Equal(900, g.money);
     }
 
     [Fact]

@@ -6,6 +6,15 @@ namespace UnityEngine
 {
     public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
+    public enum EventType { Repaint }
+
+    /// <summary>The player runs OnGUI once a frame, as its repaint.</summary>
+    public class Event
+    {
+        public static readonly Event current = new Event();
+        public EventType type { get { return EventType.Repaint; } }
+    }
+
     public static class Screen
     {
         public static int width { get; internal set; }
