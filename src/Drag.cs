@@ -23,8 +23,7 @@ public class Drag : MonoBehaviour
         // Rounded so the countdown can reach exactly 0 even though the lerp never does; with the
         // lerp below it becomes 0 once DragTimer drops under 0.5.
         timer1 = Mathf.Round(DragTimer);
-        bool move = true;
-        if (aj == move)
+        if (aj)
         {
             // Held in neutral for every frame of the countdown, released only in the same frame Go
             // is set.

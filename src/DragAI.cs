@@ -183,15 +183,14 @@ public class DragAI : MonoBehaviour
         // Only z velocity counts, doubled; the 20 threshold below is in these units, so 10 units/s
         // on z.
         speed = GetComponent<Rigidbody>().velocity.z * 2;
-        bool move = true;
         Vector3 wheelRotation = wheel.transform.eulerAngles;
         wheelRotation.x = Vector3.up.x;
         wheel.transform.eulerAngles = wheelRotation;
 
         // go latches true once the countdown has started the race and is never cleared here.
-        if (Drag.Go == move) { go = true; }
+        if (Drag.Go) { go = true; }
 
-        if (go == move)
+        if (go)
         {
             if (speed <= 20)
             {

@@ -29,9 +29,8 @@ public class DragFinish : MonoBehaviour
 
     public void OnGUI()
     {
-        bool move = true;
         // Drawn every GUI pass once finished, at a fixed screen rect in the top left.
-        if (finish == move)
+        if (finish)
         {
             GUI.Label(new Rect(10, 30, 100, 30), "Winner " + winner);
         }

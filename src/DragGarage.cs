@@ -629,8 +629,7 @@ public class DragGarage : MonoBehaviour
  public virtual void RotateCamera () 
  {
  // The flag only enables turning and walking. rotateto must be set whenever it is true.
- bool activated = true;
- if( rotate == activated)
+ if(rotate)
  {
  // RotateTowards turns the forward vector by at most rotatespeed radians per second. A magnitude
  // delta of 0 keeps it a unit direction.
@@ -1686,7 +1685,6 @@ public class DragGarage : MonoBehaviour
  }
  public virtual void OnGUI () 
  {
- bool activated = true;
  GUI.skin = UISKIN;
  // The GUI is laid out for an 800x450 canvas and scaled to the real screen. For example, on a
  // 1600x900 screen rx = ry = 2, so Rect(400,115,…) draws at 800,230. Every Rect below uses canvas
@@ -1695,12 +1693,12 @@ public class DragGarage : MonoBehaviour
  float ry = Screen.height / native_height;
  GUI.matrix = Matrix4x4.TRS (new Vector3 (0 , 0, 0) , Quaternion.identity , new Vector3 (rx , ry, 1));
  // With screenshot on, no GUI is drawn at all. The H key toggles it in debugshortcut.
- if(screenshot == activated)
+ if(screenshot)
  {
  }
  else
  {
-  if(store == activated)
+  if(store)
   {
    GUI.DrawTexture(new Rect(149, 107, 504, 236), buystorebackground);
    GUI.Label(new Rect(400, 115, 100, 40), itemdescription,GUI.skin.GetStyle("itemdescription1"));
@@ -1809,7 +1807,7 @@ public class DragGarage : MonoBehaviour
      GUI.EndScrollView();
     }
    }
-   if(biketun == activated)
+   if(biketun)
    {
     /* [ TUNING MENU ] */
     if(scrollmenu == 1)
@@ -3615,7 +3613,7 @@ public class DragGarage : MonoBehaviour
     // keeps customcoloreditor set, and the editor reappears on return.
     if(scrollmenu == 9 || scrollmenu == 61 || scrollmenu == 13)
     {
-     if(customcoloreditor == activated)
+     if(customcoloreditor)
      {
      customcolorsprite.SetActive(true);
      colorsliderr = GUI.HorizontalScrollbar(new Rect(595 , 50, 193, 40), colorsliderr , 0 , 0, 255);

@@ -52,19 +52,16 @@ public class Rideing : MonoBehaviour {
 	
 	public void brake() {
 	
-		// This local is always true, so each comparison with it is just a test for true.
-		bool cucarachadelmolino = true;
-	
 		// The rear brake takes priority over the front brake. Only one brake branch applies per
 		// frame.
-		if (brakeing == cucarachadelmolino)
+		if (brakeing)
 		{
 			((WheelCollider)wheeltorque.GetComponent(typeof(WheelCollider))).brakeTorque = Mathf.Lerp(0, 150, Time.deltaTime * 100);
 			((WheelCollider)wheelfront.GetComponent(typeof(WheelCollider))).brakeTorque = 0;
 			((WheelCollider)wheeltorque.GetComponent(typeof(WheelCollider))).motorTorque = 0;
 		}
 		
-		else if (frontbrake == cucarachadelmolino)
+		else if (frontbrake)
 		{
 			((WheelCollider)wheeltorque.GetComponent(typeof(WheelCollider))).brakeTorque = 15;
 			((WheelCollider)wheelfront.GetComponent(typeof(WheelCollider))).brakeTorque = Mathf.Lerp(0, 90, Time.deltaTime * 100);
@@ -76,11 +73,11 @@ public class Rideing : MonoBehaviour {
 			// This branch covers no brake key. Below rpm 13 the rear drag is 3 in neutral, 0 while
 			// accelerating in gear, and 15 otherwise. An rpm between 13 and 14 falls to the final
 			// else.
-			if (rpm < 13 && netrual == cucarachadelmolino && accelerate == cucarachadelmolino)
+			if (rpm < 13 && netrual && accelerate)
 				((WheelCollider)wheeltorque.GetComponent(typeof(WheelCollider))).brakeTorque = 3;
-			else if (rpm < 13 && netrual == cucarachadelmolino && accelerate == false)
+			else if (rpm < 13 && netrual && accelerate == false)
 				((WheelCollider)wheeltorque.GetComponent(typeof(WheelCollider))).brakeTorque = 3;
-			else if (rpm < 13 && accelerate == cucarachadelmolino)
+			else if (rpm < 13 && accelerate)
 				((WheelCollider)wheeltorque.GetComponent(typeof(WheelCollider))).brakeTorque = 0;
 			else if (rpm < 13)
 				((WheelCollider)wheeltorque.GetComponent(typeof(WheelCollider))).brakeTorque = 15;
@@ -104,12 +101,9 @@ public class Rideing : MonoBehaviour {
 	}
 	
 	void Update() {
-		// Always true, like the other local flags in this class.
-		bool le = true;
-		
-		if(turnup == le)
+		if(turnup)
 			rigidbody.AddTorque(Vector3.left * offset);
-		if(turndown == le)
+		if(turndown)
 			rigidbody.AddTorque(Vector3.right * offset);
 		
 		if (Input.GetKeyDown(KeyCode.C))
@@ -128,7 +122,7 @@ public class Rideing : MonoBehaviour {
 		if (Input.GetKeyUp(KeyCode.W))
 			turndown = false;
 		
-		if (accelerate == le)
+		if (accelerate)
 			acc = Mathf.Lerp(acc, 13, Time.deltaTime);
 		else 
 			acc = Mathf.Lerp(acc, 0, Time.deltaTime);
@@ -146,7 +140,7 @@ public class Rideing : MonoBehaviour {
 		riderlook.transform.position = lookpos;
 		riderhelmet.transform.rotation = riderlook.transform.rotation;
 		
-		if (brakeing == le) {
+		if (brakeing) {
 			if(speedo > 3)
 				((ParticleEmitter)smoke.GetComponent(typeof(ParticleEmitter))).particleEmitter.emit = true;
 			else
@@ -171,11 +165,11 @@ public class Rideing : MonoBehaviour {
 		if (turnleft == false && turnright == false)
 			rigidbody.constraints = RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
 		
-		if(turnleft == le) {
+		if(turnleft) {
 			turnleftfunct();
 		}
 
-		if(turnright == le) {
+		if(turnright) {
 			turnrightfunct();
 		}
 
@@ -203,7 +197,7 @@ public class Rideing : MonoBehaviour {
 		rottorq.x = Vector3.up.x;
 		wheeltorque.transform.rotation = rottorq;
 		
-		if (accelerate == le) {
+		if (accelerate) {
 			// Drive is cut above rpm 13. At exactly 13 the previous torque is kept.
 			if (rpm > 13)
 				((WheelCollider)wheeltorque.GetComponent(typeof(WheelCollider))).motorTorque = 0;
@@ -292,12 +286,10 @@ public class Rideing : MonoBehaviour {
 	/// follows rear wheel rpm through the gear size, and power falls off as the gear rises.
 	/// </summary>
 	public void gearbox() {
-		bool lemon = true;
-		
-		if (netrual == lemon) {
+		if (netrual) {
 			power = 0;
 			
-			if(accelerate == lemon) {
+			if(accelerate) {
 				if(rpm < 13)
 					rpm += 0.4f;
 			}
@@ -311,7 +303,7 @@ public class Rideing : MonoBehaviour {
 		else if (gear == 0) {
 			power = 0;
 			
-			if(accelerate == lemon) {
+			if(accelerate) {
 				if(rpm < 13)
 					rpm += 0.4f;
 			}

@@ -103,11 +103,9 @@ public class achievements : MonoBehaviour {
 	
 	void Update()
 	{
-		bool nungi = true;
-		
 		// Both static flags must be set by a caller. Codes 1 to 3 map to one achievement each, and
 		// any other code shows nothing.
-		if (achivement == nungi) {
+		if (achivement) {
 			if (giveachivement == 1) {
 				
 				// Each unlock flag makes its achievement show only once per session.
@@ -172,8 +170,6 @@ public class achievements : MonoBehaviour {
 	}
 	
 	void OnGUI () {
-		bool nungi = true;
-		
 		float resize_ratio_width = Screen.width / native_width;
 		float resize_ratio_height = Screen.height / native_height;
 		
@@ -181,7 +177,7 @@ public class achievements : MonoBehaviour {
 		// view.
 		GUI.matrix = Matrix4x4.TRS(new Vector3(uiofsetx, animatepos , uiofsetz), Quaternion.identity, new Vector3(resize_ratio_width, resize_ratio_height, 1.0f));
 	
-		if (showachivement == nungi) {
+		if (showachivement) {
 			achivgui();
 			
 		}

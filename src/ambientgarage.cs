@@ -11,12 +11,10 @@ public class ambientgarage : MonoBehaviour {
 	
 	void Update() {
 		
-		bool fr = true;
-		
 		playing = musicplayer.playnow;
 		
 		// Ambient sound is muted whenever the music player is playing.
-		if (musicplayer.playnow == fr)
+		if (musicplayer.playnow)
 			((AudioSource)GetComponent(typeof(AudioSource))).volume = 0;
 		else
 			((AudioSource)GetComponent(typeof(AudioSource))).volume = 0.169f;
