@@ -184,7 +184,7 @@ public class DragAI : MonoBehaviour
         // on z.
         speed = GetComponent<Rigidbody>().velocity.z * 2;
         Vector3 wheelRotation = wheel.transform.eulerAngles;
-        wheelRotation.x = Vector3.up.x;
+        wheelRotation.x = 0;
         wheel.transform.eulerAngles = wheelRotation;
 
         // go latches true once the countdown has started the race and is never cleared here.

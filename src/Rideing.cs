@@ -188,13 +188,12 @@ public class Rideing : MonoBehaviour {
 		
 		
 		Quaternion rotwheel = wheelfront.transform.rotation;
-		// Vector3.up.x is 0, so this zeroes the raw quaternion x component of each wheel's
-		// rotation.
-		rotwheel.x = Vector3.up.x;
+		// Zeroes the raw quaternion x component of each wheel's rotation.
+		rotwheel.x = 0;
 		wheelfront.transform.rotation = rotwheel;
 		
 		Quaternion rottorq = wheeltorque.transform.rotation;
-		rottorq.x = Vector3.up.x;
+		rottorq.x = 0;
 		wheeltorque.transform.rotation = rottorq;
 		
 		if (accelerate) {
