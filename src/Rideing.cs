@@ -142,12 +142,12 @@ public class Rideing : MonoBehaviour {
 		
 		if (brakeing) {
 			if(speedo > 3)
-				((ParticleEmitter)smoke.GetComponent(typeof(ParticleEmitter))).particleEmitter.emit = true;
+				smoke.particleEmitter.emit = true;
 			else
-				((ParticleEmitter)smoke.GetComponent(typeof(ParticleEmitter))).particleEmitter.emit = false;
+				smoke.particleEmitter.emit = false;
 		}
 		else {
-			((ParticleEmitter)smoke.GetComponent(typeof(ParticleEmitter))).particleEmitter.emit = false;
+			smoke.particleEmitter.emit = false;
 			// The rear wheel mesh stops spinning while the rear brake is held.
 			wheelsobj[0].transform.Rotate(Vector3.left * ((WheelCollider)wheeltorque.GetComponent(typeof(WheelCollider))).rpm / 10);
 		}

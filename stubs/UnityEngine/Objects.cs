@@ -108,7 +108,6 @@ namespace UnityEngine
         public AudioSource audio { get { return gameObject.audio; } }
         public Animation animation { get { return gameObject.animation; } }
         public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
-        public ParticleEmitter particleEmitter { get { return gameObject.particleEmitter; } }
 
         internal virtual Component Copy() { return (Component)MemberwiseClone(); }
     }
