@@ -6,7 +6,7 @@ public class Drag : MonoBehaviour
     public static float DragTimer = 4;
 
     [System.NonSerialized]
-    public static bool aj;
+    public static bool firstdrag;
 
     public float timer1;
 
@@ -23,7 +23,7 @@ public class Drag : MonoBehaviour
         // Rounded so the countdown can reach exactly 0 even though the lerp never does; with the
         // lerp below it becomes 0 once DragTimer drops under 0.5.
         timer1 = Mathf.Round(DragTimer);
-        if (aj)
+        if (firstdrag)
         {
             // Held in neutral for every frame of the countdown, released only in the same frame Go
             // is set.
@@ -32,7 +32,7 @@ public class Drag : MonoBehaviour
             if (timer1 == 0)
             {
                 Go = true;
-                aj = false;
+                firstdrag = false;
                 Rideing.netrual = false;
             }
         }

@@ -339,7 +339,7 @@ public class Rideing : MonoBehaviour {
 	void OnGUI () {
 		if (GUI.Button (new Rect (10,300, 30, 30), "Drag")) {
 			// Starts the Drag countdown. The labels below show rotation values, rpm, gear and speed.
-			Drag.aj = true;
+			Drag.firstdrag = true;
 		}
 		
 		GUI.Label(new Rect(10, 10, 100, 30), "rZ = " + transform.rotation.z);

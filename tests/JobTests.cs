@@ -167,7 +167,7 @@ public class JobTests
     {
         Play.Start(2);
         Play.Run("click 25 315", "frame 2");
-        Assert.True(Drag.aj);
+        Assert.True(Drag.firstdrag);
         Assert.True(Rideing.netrual);
         Assert.False(Drag.Go);
         Play.Run("frame 300");

@@ -104,7 +104,7 @@ public class RaceRuleTests
         }
         Assert.True(Drag.Go);
         Assert.Equal(0, drag.timer1);
-        Assert.False(Drag.aj);
+        Assert.False(Drag.firstdrag);
     }
 
     [Fact]
