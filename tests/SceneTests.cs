@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of the design, played through the example's scenes.</summary>
-public class JobTests
+/// <summary>What a player does in each scene, played through the example's scenes.</summary>
+public class SceneTests
 {
     static DragGarage Garage { get { return Play.Find<DragGarage>(); } }
 
